@@ -3,6 +3,19 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
+/// <summary>
+/// Shared state set for the bear, in StateMove's order. s_idle_02 is the first member and so the default value.
+/// </summary>
+public enum StateMoveBear
+{
+    s_idle_02,
+    s_walk,
+    s_walk1,
+    s_idle_01,
+    s_run,
+    s_death,
+    s_none
+}
 
 /// <summary>
 /// Drives one bear through walk, pause, second walk, charge and death, and ends the round if the

@@ -3,6 +3,19 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Analytics;
 /// <summary>
+/// Shared state set for the fox, in StateMove's order. s_idle_02 is the first member and so the default value.
+/// </summary>
+public enum StateMoveFox
+{
+    s_idle_02,
+    s_walk,
+    s_walk1,
+    s_idle_01,
+    s_run,
+    s_death,
+    s_none
+}
+/// <summary>
 /// Fox version of the waypoint walk, using path4. On a shot nearby it flees to point2.
 /// </summary>
 public class FoxAnimation : MonoBehaviour
