@@ -5,18 +5,30 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// What the tests share: the example's scene, frames at 30 a second, and where an object stands.
+/// What the tests share: the example's scene, frames at 30 a second, a touch handed to a script as
+/// physics would, and where an object stands.
 /// </summary>
 static class Play
 {
+    // Statics outlive a scene: the waiting flags and the zoom that a test may leave set start cleared,
+    // as in a new process.
     public static GameObject Load()
     {
+        DeerAnimation.deadrespawndeer = BoarAnimation.deadrespawnboar = FoxAnimation.deadrespawnfox = false;
+        gun12.crossed = false;
         return SceneBuilder.Load();
     }
 
     public static void Seconds(float seconds)
     {
         for (int i = 0; i < System.Math.Round(seconds * 30); i++) EngineLoop.RunFrame(1f / 30);
+    }
+
+    public static void Hit(GameObject target, string tag = "Bullet")
+    {
+        GameObject shot = new GameObject("Shot");
+        shot.tag = tag;
+        target.SendMessage("OnTriggerEnter", shot.AddComponent<Collider>());
     }
 
     // True when the object stands within a step of one of the named objects.
