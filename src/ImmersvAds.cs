@@ -32,7 +32,7 @@ public class ImmersvAds : MonoBehaviour {
 			ImmersvSDK.Init(APLICATIONID);
 	}
 
-	void ShowAd()
+	public void ShowAd()
 	{
 		if(!isSDKReady) return;
 		ImmersvSDK.Ads.LoadAd (PLACEMENTID);

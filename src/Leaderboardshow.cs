@@ -27,8 +27,7 @@ public class Leaderboardshow : MonoBehaviour
 
     public void SubmitScoress()
     {
-        // Reports a fixed score of 40.
-        Social.ReportScore(40, "YOUR_LEADERBOARD_ID", (bool success) =>
+        Social.ReportScore(gun12.kill, "YOUR_LEADERBOARD_ID", (bool success) =>
         {
 
         });

@@ -62,7 +62,14 @@ public class MenuPurchase : MonoBehaviour {
 
 public void PaidGuns()
 	{
-
+		// The store answers through the callback; only a paid answer unlocks the guns.
+		Store.Buy("guns", (bool paid) =>
+		{
+			if (paid)
+			{
+				ActivateGuns();
+			}
+		});
 	}
 
 

@@ -20,10 +20,10 @@ namespace UnityEngine
             return clone;
         }
 
-        // Takes effect at the end of the frame.
+        // The object goes at the end of the frame; the coroutines that end with it, at once.
         public static void Destroy(Object obj)
         {
-            EngineLoop.destroyed.Add(obj);
+            EngineLoop.Destroy(obj);
         }
 
         public static T[] FindObjectsOfType<T>() where T : Component
@@ -501,7 +501,7 @@ namespace UnityEngine
         }
 
         internal static readonly List<GameObject> objects = new List<GameObject>();
-        internal static readonly List<Object> destroyed = new List<Object>();
+        static readonly List<Object> destroyed = new List<Object>();
         static readonly List<Routine> routines = new List<Routine>();
         static double now;
         static int frame;
@@ -589,18 +589,27 @@ namespace UnityEngine
             if (info != null) info.Invoke(behaviour, null);
         }
 
+        internal static void Destroy(Object obj)
+        {
+            destroyed.Add(obj);
+            routines.RemoveAll(r => r.owner == obj || Within(r.owner.transform, obj));
+        }
+
+        static bool Within(Transform transform, Object obj)
+        {
+            return transform != null && (transform.gameObject == obj || Within(transform.parent, obj));
+        }
+
         static void Remove(GameObject go)
         {
             foreach (Transform child in go.transform.children.ToArray()) Remove(child.gameObject);
             go.transform.parent = null;
             objects.Remove(go);
-            routines.RemoveAll(r => r.owner.gameObject == go);
         }
 
         static void Remove(Component component)
         {
             component.gameObject.components.Remove(component);
-            routines.RemoveAll(r => r.owner == component);
         }
     }
 }
