@@ -31,11 +31,11 @@ public static class SceneBuilder
         camera.AddComponent<Collider>();
         Place("Player", camera, new Vector3(0, 0, 0)).AddComponent<gun12>();
         Place("RED", null, new Vector3(0, 0, 0)).AddComponent<SpriteRenderer>().enabled = false;
-        HelpUI help = new GameObject("Game").AddComponent<HelpUI>();
+        GameObject game = new GameObject("Game");
+        HelpUI help = game.AddComponent<HelpUI>();
         help.zoomimage = Hidden("zoomimage");
         help.shootimage = Hidden("shootimage");
         help.outimage = Hidden("outimage");
-        GameObject game = help.gameObject;
         MenuPurchase menu = game.AddComponent<MenuPurchase>();
         menu.Bullet = Place("Bullet", null, new Vector3(0, 0, 0));
         menu.Levels = Place("Levels", null, new Vector3(0, -500, 0));
