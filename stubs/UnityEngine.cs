@@ -36,10 +36,6 @@ namespace UnityEngine
             return found.ToArray();
         }
 
-        public override string ToString()
-        {
-            return name;
-        }
     }
 
     public class GameObject : Object
