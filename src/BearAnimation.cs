@@ -221,9 +221,9 @@ int k;
         {
 
                       yield return new WaitForSeconds(1);
-                        // An arrival counts only when the agent is within 0.2 units and the state
-                        // is still the enum default.
-                        if ((GetComponent<NavMeshAgent>().remainingDistance < 0.2) && move == default(StateMoveBear))
+                        // An arrival counts only when the agent is within 0.2 units and the bear
+                        // is still walking.
+                        if ((GetComponent<NavMeshAgent>().remainingDistance < 0.2) && move == StateMoveBear.s_walk)
                         {
                         // Arriving clears the shared "was shot at" flag, so the next leg walks
                         // normally.
@@ -263,6 +263,8 @@ int k;
     {
         if (!deadrespawn)
         {   hit = true;
+        // Leaves the walk and charge states, so Update does not replay the walk over the attack.
+        move = StateMoveBear.s_none;
         agentbear.Stop();
         anim.Play("4LegsTo2Legs");
       
@@ -324,9 +326,9 @@ int k;
             red.GetComponent<SpriteRenderer>().enabled = true;
 
         }
-        else
+        else if (other.gameObject.tag == "MainCamera")
         {
-            // Any other collider staying in the trigger pauses the kill timer and hides the
+            // The camera staying in a dead bear's trigger pauses the kill timer and hides the
             // overlay.
             StopCoroutine(waittokill);
             red.GetComponent<SpriteRenderer>().enabled = false;

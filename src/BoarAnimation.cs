@@ -172,8 +172,8 @@ public class BoarAnimation : MonoBehaviour
         {
 
             yield return new WaitForSeconds(1);
-            // An arrival counts only within 0.2 units and while the state is the enum default.
-            if ((agentboar.remainingDistance < 0.2) && move == default(StateMoveBoar))
+            // An arrival counts only within 0.2 units and while still walking.
+            if ((agentboar.remainingDistance < 0.2) && move == StateMoveBoar.s_walk)
             {
 
                 // Arrival resets the shared flee flag for the next leg.

@@ -162,8 +162,8 @@ public IEnumerator waitstart()
         {
 
             yield return new WaitForSeconds(1);
-            // An arrival counts only within 0.2 units and while still in s_idle_02.
-            if ((GetComponent<NavMeshAgent>().remainingDistance < 0.2) && move == StateMove.s_idle_02)
+            // An arrival counts only within 0.2 units and while still walking.
+            if ((GetComponent<NavMeshAgent>().remainingDistance < 0.2) && move == StateMove.s_walk)
             {
 
                 // Arrival resets the shared flee flag for the next leg.

@@ -156,8 +156,8 @@ public class FoxAnimation : MonoBehaviour
         {
 
             yield return new WaitForSeconds(1);
-            // An arrival counts only within 0.2 units and while the state is the enum default.
-            if ((agentfox.remainingDistance < 0.2) && move == default(StateMoveFox))
+            // An arrival counts only within 0.2 units and while still walking.
+            if ((agentfox.remainingDistance < 0.2) && move == StateMoveFox.s_walk)
             {
 
                 // Arrival resets the shared flee flag for the next leg.

@@ -13,8 +13,8 @@ public class ImmersvAds : MonoBehaviour {
 		ImmersvSDK.OnInitSuccess += () =>
 		{
 			Debug.Log("INIT....");
+			isSDKReady = true;
 		};
-		isSDKReady = true;
 		// Each loaded ad starts playing immediately.
 		ImmersvSDK.Ads.OnAdReady += () => {
 			ImmersvSDK.Ads.StartAd ();

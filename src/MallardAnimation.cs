@@ -39,7 +39,7 @@ public class MallardAnimation : MonoBehaviour {
 			}
 		}
 		
-		if(other.gameObject.tag == "Bullet")
+		if(other.gameObject.tag == "Bullet" && !dead)
 		{
 			gun12.kill +=1;
 			dead = true;

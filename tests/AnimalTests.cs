@@ -35,13 +35,14 @@ public class AnimalTests
     [Fact]
     public void DeerBoarAndFoxWalkFleeAndDieOnce()
     {
-        WalkFleeAndDie<Run>("STAG(Clone)", "path1", "walk_", "run_", "death_");
-        WalkFleeAndDie<BoarRun>("BOAR(Clone)", "path3", "walk", "run", "death");
-        WalkFleeAndDie<FoxRun>("FOX(Clone)", "path4", "walk", "run", "death");
+        WalkFleeAndDie<Run>("STAG(Clone)", "path1", "walk_", "idle1_", "run_", "death_");
+        WalkFleeAndDie<BoarRun>("BOAR(Clone)", "path3", "walk", "idle1", "run", "death");
+        WalkFleeAndDie<FoxRun>("FOX(Clone)", "path4", "walk", "idle1", "run", "death");
     }
 
-    static void WalkFleeAndDie<TRun>(string name, string path, string walk, string run, string death) where TRun : MonoBehaviour
+    static void WalkFleeAndDie<TRun>(string name, string path, string walk, string idle, string run, string death) where TRun : MonoBehaviour
     {
+        RestsThenWalksOn(name, walk, idle, new[] { path + "/point1" }, new[] { path + "/point2" });
         Play.Load();
         Play.Seconds(0.1f);
         GameObject animal = GameObject.Find(name);
@@ -69,9 +70,25 @@ public class AnimalTests
         Assert.Equal(kills + 1, gun12.kill);
     }
 
+    // In a new round the animal rests at the first point that it reaches, then walks on to one of the next.
+    static void RestsThenWalksOn(string name, string walk, string idle, string[] firsts, string[] seconds)
+    {
+        Play.Load();
+        Play.Seconds(0.1f);
+        GameObject animal = GameObject.Find(name);
+        Animation anim = animal.GetComponent<Animation>();
+        for (int frame = 0; !anim.IsPlaying(idle) && frame < 400; frame++) Play.Seconds(1f / 30);
+        Assert.True(Play.AtOneOf(animal, firsts));
+        Play.Seconds(5.1f);
+        Assert.True(anim.IsPlaying(walk));
+        Play.Seconds(12);
+        Assert.True(Play.AtOneOf(animal, seconds));
+    }
+
     [Fact]
     public void BearWalksChargesKillsThePlayerAndDies()
     {
+        RestsThenWalksOn("BEAR(Clone)", "walk", "idle4Legs", new[] { "path2/point1", "path2/point2" }, new[] { "path2/point3", "path2/point4" });
         Play.Load();
         Application.LoadLevel(1);
         Play.Seconds(0.1f);
@@ -93,12 +110,14 @@ public class AnimalTests
         gun12 gun = GameObject.Find("Player").GetComponent<gun12>();
         gun.ZoomIn();
         Collider camera = GameObject.Find("Main Camera").GetComponent<Collider>();
+        Collider ground = new GameObject("Ground").AddComponent<Collider>();
         bear.SendMessage("OnTriggerEnter", camera);
         Assert.True(anim.IsPlaying("4LegsTo2Legs"));
         Assert.Equal(1, bear.GetComponent<CapsuleCollider>().direction);
         for (int frame = 0; frame < 140; frame++)
         {
             bear.SendMessage("OnTriggerStay", camera);
+            bear.SendMessage("OnTriggerStay", ground);
             Play.Seconds(1f / 30);
             if (frame == 0) Assert.True(GameObject.Find("RED").GetComponent<SpriteRenderer>().enabled);
             if (frame == 31) Assert.True(anim.IsPlaying("2LegsClawsAttackL"));
@@ -115,6 +134,14 @@ public class AnimalTests
         Play.Load();
         Play.Seconds(0.1f);
         Assert.Equal("4LegsDeath", ShotDead(GameObject.Find("BEAR(Clone)")));
+
+        // A bear that walks into the camera rears up rather than walking on.
+        Play.Load();
+        Play.Seconds(0.1f);
+        bear = GameObject.Find("BEAR(Clone)");
+        bear.SendMessage("OnTriggerEnter", GameObject.Find("Main Camera").GetComponent<Collider>());
+        Play.Seconds(0.1f);
+        Assert.True(bear.GetComponent<Animation>().IsPlaying("4LegsTo2Legs"));
     }
 
     // Shoots the bear, checks the kill and the tag, and gives the death it plays.
@@ -143,6 +170,7 @@ public class AnimalTests
         }
 
         int kills = gun12.kill;
+        Play.Hit(mallard);
         Play.Hit(mallard);
         Assert.Equal(kills + 1, gun12.kill);
         Assert.Equal("DEAD", mallard.tag);

@@ -10,11 +10,12 @@ using Xunit;
 /// </summary>
 static class Play
 {
-    // Statics outlive a scene: the waiting flags and the zoom that a test may leave set start cleared,
-    // as in a new process.
+    // Statics outlive a scene: the waiting flags, the reached points and the zoom that a test may leave
+    // set start cleared, as in a new process.
     public static GameObject Load()
     {
         DeerAnimation.deadrespawndeer = BoarAnimation.deadrespawnboar = FoxAnimation.deadrespawnfox = false;
+        DeerAnimation.reachpoint = BearAnimation.reachpoint = BoarAnimation.reachpoint = FoxAnimation.reachpoint = false;
         gun12.crossed = false;
         return SceneBuilder.Load();
     }
