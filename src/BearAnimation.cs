@@ -208,7 +208,7 @@ int k;
 
                   // Plays the idle only if the agent is within 0.2 units of its target and no
                   // other state has been set during the wait.
-                  if (!beardeath && (GetComponent<NavMeshAgent>().remainingDistance < 0.2) && move == default(StateMoveBear))
+                  if (!beardeath && (GetComponent<NavMeshAgent>().remainingDistance < 0.2) && move == StateMoveBear.s_idle_02)
                   {
                       anim.Play("idle4Legs");
                   }

@@ -160,7 +160,7 @@ public class BoarAnimation : MonoBehaviour
         yield return new WaitForSeconds(5);
 
         // Plays the idle only if the boar has arrived and no state was set during the 5 s wait.
-        if (!deathboar && (agentboar.remainingDistance < 0.2) && move == default(StateMoveBoar))
+        if (!deathboar && (agentboar.remainingDistance < 0.2) && move == StateMoveBoar.s_idle_02)
         {
             anim.Play("idle1");
         }

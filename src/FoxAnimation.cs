@@ -142,9 +142,8 @@ public class FoxAnimation : MonoBehaviour
     {
         yield return new WaitForSeconds(5);
 
-        // Plays the idle only if the fox has arrived and the state is still the enum default after
-        // 5 s.
-        if (!deathfox && (agentfox.remainingDistance < 0.2) && move == default(StateMoveFox))
+        // Plays the idle only if the fox has arrived and is still in s_idle_02 after 5 s.
+        if (!deathfox && (agentfox.remainingDistance < 0.2) && move == StateMoveFox.s_idle_02)
         {
             anim.Play("idle1");
         }
