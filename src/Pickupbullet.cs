@@ -9,13 +9,13 @@ public class Pickupbullet : MonoBehaviour
     public GameObject gunbullet;
     public Transform player;
 
-    private GameObject gunbullet1;
+    private GameObject head;
     // Use this for initialization
     void Start()
     {
         // The head is found by its hierarchy path, so renaming these objects breaks the pickup.
-        gunbullet1 = GameObject.Find("CardboardMain/Head");
-        player = gunbullet1.transform;
+        head = GameObject.Find("CardboardMain/Head");
+        player = head.transform;
         gunbullet = GameObject.Find("CardboardMain/Head/Main Camera/Player");
     }
     

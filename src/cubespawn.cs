@@ -7,7 +7,7 @@ using UnityEngine;
 public class cubespawn : MonoBehaviour
 {
     GameObject spawnpoint;
-    List<GameObject> array =new List<GameObject>();
+    List<GameObject> cubes =new List<GameObject>();
     public GameObject cube1;
     public GameObject cube2;
     public GameObject cube3;
@@ -16,16 +16,16 @@ public class cubespawn : MonoBehaviour
     public GameObject cube;
   int i;
 
-    List<int> array1;
+    List<int> pointnumbers;
     void Start()
     {
         // Candidate point numbers. Each one is removed once used, so no two crates share a point.
-        array1 = new List<int> {1,2,3,4,5,6,7,8,9,10,11,12,13};
-        array.Add(cube1);
-        array.Add(cube2);
-        array.Add(cube3);
-        array.Add(cube4);
-        array.Add(cube5);
+        pointnumbers = new List<int> {1,2,3,4,5,6,7,8,9,10,11,12,13};
+        cubes.Add(cube1);
+        cubes.Add(cube2);
+        cubes.Add(cube3);
+        cubes.Add(cube4);
+        cubes.Add(cube5);
     }
 
     void Update()
@@ -33,11 +33,11 @@ public class cubespawn : MonoBehaviour
         // Runs fully on the first Update. After that, i stays at 5 and the loop never runs again.
         while (i < 5)
         {
-            cube = array[i];
+            cube = cubes[i];
             // The maximum is excluded, so a is always a valid index into the shrinking list.
-            int a = UnityEngine.Random.Range(0, array1.Count);
-            spawnpoint = GameObject.Find("GameObject" + array1[a]);
-            array1.RemoveAt(a);
+            int a = UnityEngine.Random.Range(0, pointnumbers.Count);
+            spawnpoint = GameObject.Find("GameObject" + pointnumbers[a]);
+            pointnumbers.RemoveAt(a);
             Instantiate(cube, spawnpoint.transform.position, Quaternion.identity);
             i++;
 
